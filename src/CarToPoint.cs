@@ -1,0 +1,303 @@
+using System;
+using UnityEngine;
+using System.Collections;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.UI;
+
+public class CarToPoint : MonoBehaviour
+{
+    public GameObject[] Car;
+    public GameObject Cube;
+    public int TotalLevelCount;
+
+    public int ToLevel;//当前要进入的关卡数
+
+	private GameObject LevelStartPoint;
+	private GameObject LevelFinishPoint;
+
+    public GameObject panelFailed;
+
+    public GameObject panelSucess;
+
+	public Button resurgeneButton;
+
+	public Slider carLife;
+
+	public int TempCrash = 20;
+
+    // 关卡完成面板
+    [Header("Level Finish Panels")]
+    public GameObject PanelBack;
+    private bool flagGameWin = true;
+    private bool flagGameOver = true;
+    
+
+    void Awake()
+    {
+        panelSucess.SetActive(false);
+        panelFailed.SetActive(false);
+        
+		// Resets the time scale, which the win, fail and pause panels slow down and which could
+		// carry over from the previous scene.
+		Time.timeScale = 1;
+
+	    ShowResurgeneButton();
+
+
+
+		// On the very first run "ToLevel" is only seeded, so no car or points are placed during
+		// that load.
+		if (!PlayerPrefs.HasKey("ToLevel")) {
+			PlayerPrefs.SetInt("ToLevel",1);
+		}
+		else
+		{
+			///当前关卡是设置场景前主菜单设置进来的
+			this.ToLevel = PlayerPrefs.GetInt("ToLevel");
+
+	 
+			if (!PlayerPrefs.HasKey("PlayedLevel")) {
+				UnityEngine.Debug.Log("Yeni Oluşturuldu");
+				// "PlayedLevel" is a comma-terminated list of level numbers, for example "1,3,".
+				PlayerPrefs.SetString("PlayedLevel",this.ToLevel+",");
+			}
+			 
+			else 
+			{
+				// This is a substring test, so once "12," is stored, level 1 or 2 counts as
+				// already present and is not added.
+				if(PlayerPrefs.GetString("PlayedLevel").IndexOf(this.ToLevel.ToString()) < 0)
+				{
+					UnityEngine.Debug.Log("Ustune eklendi: "+PlayerPrefs.GetString("PlayedLevel"));
+					string s = PlayerPrefs.GetString("PlayedLevel");
+					PlayerPrefs.SetString("PlayedLevel",s+System.String.Empty+this.ToLevel+",");
+				}
+			
+			}
+
+			// The scene needs objects at "LevelPoints/Level_N/StartPoint" and "/FinishPoint" for
+			// every playable level N.
+			LevelStartPoint = GameObject.Find ("LevelPoints/Level_" + ToLevel + "/StartPoint");
+		    ///让当前车型显示
+            Car[0].gameObject.SetActive(true);
+			///////将当前的车跟左右箭头的功能关联起来
+            GameObject.Find("ControlUI/Control_Gas").GetComponent<StopCheck>().target = Car[0].transform;
+			// Only Car[0] is ever placed and linked to the controls, whatever car was chosen.
+			GameObject.Find("ControlUI/Control_Brake").GetComponent<StopCheck>().target = Car[0].transform;
+            
+
+			///////////////////////////摄像头跟随汽车///////////////////////////
+			Camera.main.GetComponent<CamSmoothFollow> ().target = Car[0].transform.GetChild (0).transform;
+			Camera.main.GetComponent<CamSmoothFollow_2> ().target = Car[0].transform.GetChild (1).transform;
+			Camera.main.GetComponent<CamSmoothFollow_3> ().target = Car[0].transform.GetChild (0).transform;
+
+			Car [0].transform.position = LevelStartPoint.transform.position;
+			Car [0].transform.rotation = LevelStartPoint.transform.rotation;
+
+
+			LevelFinishPoint = GameObject.Find ("LevelPoints/Level_" + ToLevel + "/FinishPoint");
+			// The Cube marks the finish trigger and is moved onto the level's finish point.
+			Cube.transform.position = LevelFinishPoint.transform.position;
+			Cube.transform.rotation = LevelFinishPoint.transform.rotation;
+		}
+    }
+
+    void Update()
+    {
+        // The pause toggle is ignored once the run has been won or lost; both flags start true and
+        // are cleared by GameWin and GameOver.
+        if(Input.GetKeyUp(KeyCode.Escape) && flagGameWin && flagGameOver)
+        {
+            if(PanelBack.activeSelf == false)
+            {
+                Pause();
+            }
+            else
+            {
+                Continue();
+            }
+        }
+
+		//这个默认为20个
+		carLife.value = TempCrash - PlayerPrefs.GetInt("tempCrash");
+		///////////////////////////////
+		if (PlayerPrefs.GetInt ("tempCrash") == TempCrash && flagGameWin) {
+			this.GameOver ();
+		}
+
+    }
+
+    public void Pause()
+    {
+        PanelBack.SetActive(true);
+        // The game is slowed to 0.01 instead of 0 so that scaled coroutines and animations still
+        // crawl.
+        Time.timeScale = 0.01f;
+
+        LorroFenAdManager.Instance.ShowInterstitial("pause");
+
+    }
+
+
+    public void GameWin()
+    {
+        if(!flagGameWin)
+        {
+            return;
+        }
+
+
+        // Win and fail slow time to 0.05 so the scene keeps moving behind the panel.
+        Time.timeScale = 0.05f;
+        panelSucess.SetActive(true);
+
+        LorroFenAdManager.Instance.ShowInterstitial("end");
+
+        // The flag stops a repeated finish trigger from writing the record twice or showing the ad
+        // twice.
+        flagGameWin = false;
+        int curLevel = GameManager.instance.curLevel;
+
+        int curLevelRecord = GameManager.instance.GetLevelRecord(curLevel);
+
+        int levelCount = PlayerPrefs.HasKey("LevelCount") ? PlayerPrefs.GetInt("LevelCount") : 1;
+
+        if (curLevel > levelCount)
+        {
+            PlayerPrefs.SetInt("LevelCount",curLevel);
+        }
+
+        // A record of 0 means there is no record yet; otherwise only a faster time replaces the
+        // saved one.
+        if (curLevelRecord == 0 || GameManager.instance.runTime < curLevelRecord)
+        {
+            PlayerPrefs.SetInt("LevelRecord"+ curLevel, (int)GameManager.instance.runTime);
+        }
+
+
+        LorroFenAdManager.Instance.FinishLevel(LorroFenUmengId.CurLevelId);
+    }
+    public void GameOver()
+    {
+        if(!flagGameOver)
+        {
+            return;
+        }
+        Time.timeScale = 0.05f;
+        panelFailed.SetActive(true);
+
+        LorroFenAdManager.Instance.ShowInterstitial("end");
+
+
+        flagGameOver = false;
+
+        LorroFenAdManager.Instance.FailLevel(LorroFenUmengId.CurLevelId);
+    }
+
+    ///下一关卡
+    public void Next()
+    {
+        GameObject.Find("Cube").GetComponent<FinishPoint>().enabled = true;
+        Time.timeScale = 1;
+        int next = GameManager.instance.curLevel + 1;
+        // 40 is the last level; past it, the game stays on the win screen.
+        if (next <= 40) {
+			PlayerPrefs.SetInt ("ToLevel",next);
+			Application.LoadLevel (3);
+		}
+    }
+
+    public void Retry()
+    {
+        GameObject.Find("Cube").GetComponent<BoxCollider>().isTrigger = true;
+        Application.LoadLevel(Application.loadedLevel);
+    }
+
+    public void ExitToStart()
+    {
+        Application.LoadLevel(1);
+    }
+
+    public void Yes()
+    {
+        Time.timeScale = 1;
+       
+        Application.LoadLevel(2);
+    }
+
+    public void Continue()
+    {
+        Time.timeScale = 1;
+        PanelBack.SetActive(false);
+    }
+
+	public void ResurrctionCar()
+	{
+	    // Both branches play the video when resurrection is allowed, so the HaveVideo result only
+	    // chooses which branch runs.
+	    if (LorroFenAdManager.Instance.HaveVideo("gift") && PlayerData.Instace.CanResurgence)
+	    {
+	        LorroFenAdManager.Instance.PlayLorroFenVideo(1, "gift",
+	            (int succ) =>
+	            {
+	                Resurrction();
+	            }
+	            );
+	    }
+
+
+	    if (!LorroFenAdManager.Instance.HaveVideo("gift") && PlayerData.Instace.CanResurgence)
+	    {
+	        LorroFenAdManager.Instance.PlayLorroFenVideo(1, "gift",
+	            (int succ) =>
+	            {
+	                Resurrction();
+	            }
+	            );
+	    }
+
+	}
+
+	private void Resurrction() {
+		Time.timeScale = 1;
+		panelFailed.SetActive(false);
+		// Clearing the crash count keeps Update from ending the run again straight away.
+		PlayerPrefs.SetInt ("tempCrash",0);
+		PlayerPrefs.Save ();
+		// Re-arms GameOver so that a later fall can end the run again.
+		flagGameOver = true;
+		// The car is disabled while it is moved and its velocity zeroed, then re-enabled 0.1 s
+		// later so physics starts from rest at the saved point.
+		Car [0].SetActive (false);
+		Car [0].transform.position = ResurgenceDate.Instance.ResurrectionPosition;
+		Car [0].transform.rotation = ResurgenceDate.Instance.ResurrectionRotation;
+		Rigidbody r = Car [0].GetComponent<Rigidbody> ();
+		r.velocity = Vector3.zero;
+		r.angularVelocity = Vector3.zero;
+		   
+		StartCoroutine (WaitToActiveCar (0.1f));
+	    PlayerData.Instace.ResurgenceSuccess();
+
+	}
+
+    IEnumerator WaitToActiveCar(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        Car[0].SetActive(true);
+    }
+
+	public void ShowResurgeneButton()
+	{
+        if (LorroFenAdManager.Instance.CanShowSwich("incentive_ad") && PlayerData.Instace.CanResurgence)
+	    {
+	        resurgeneButton.interactable = true;
+	        
+	    }
+	    else
+	    {
+	        resurgeneButton.interactable = false;
+	    }
+
+
+	}
+}
