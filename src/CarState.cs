@@ -7,6 +7,13 @@ public class CarState : MonoBehaviour
 	void Start()
 	{
 		this.ToLevel = PlayerPrefs.GetInt ("ToLevel");
+		// A new run starts with no crashes; CarToPoint ends it at 20.
+		PlayerPrefs.SetInt ("tempCrash", 0);
+	}
+
+	void OnCollisionEnter(Collision collision)
+	{
+		PlayerPrefs.SetInt ("tempCrash", PlayerPrefs.GetInt ("tempCrash") + 1);
 	}
 
     void Update()

@@ -113,10 +113,10 @@ public class FiveStarDialog : MonoBehaviour
             case 3:
                 break;
             case 4:
-                YunBuAdManager.Instance.GoToMarket();
+                LorroFenAdManager.Instance.GoToMarket();
                 break;
             case 5:
-                YunBuAdManager.Instance.GoToMarket();
+                LorroFenAdManager.Instance.GoToMarket();
                 break;
         }
         // Both objects are hidden and HaveDiscuss is saved as 1 whatever the rating was.
