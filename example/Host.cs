@@ -16,7 +16,14 @@ public static class Host
         Console.WriteLine(Usage);
         for (string line; !Engine.HasQuit && (line = Console.ReadLine()) != null;)
         {
-            Run(line);
+            try
+            {
+                Run(line);
+            }
+            catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+            {
+                Console.WriteLine(Usage);
+            }
         }
         // The end of input closes the game as a player would, with its preferences saved.
         Application.Quit();
