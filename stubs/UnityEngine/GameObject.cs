@@ -57,7 +57,11 @@ namespace UnityEngine
             T found = GetComponent<T>();
             foreach (Transform child in transform.children)
             {
-                if (found == null && child.gameObject.activeSelf)
+                if (found != null)
+                {
+                    break;
+                }
+                if (child.gameObject.activeSelf)
                 {
                     found = child.gameObject.GetComponentInChildren<T>();
                 }
