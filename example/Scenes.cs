@@ -159,15 +159,19 @@ public static class Scenes
             Go("FinishPoint", level).transform.position = new Vector3(0, 400, 100);
         }
 
-        GameObject car = Go("Car", null, false);
-        car.AddComponent<Rigidbody>();
-        car.AddComponent<BoxCollider>();
-        car.AddComponent<CarState>();
-        car.AddComponent<ResurgenceDate>();
-        car.transform.localScale = new Vector3(2, 1, 4);
-        Go("CameraPoint", car);
-        Go("SidePoint", car);
-        game.Car = new[] { car };
+        // The showroom's three cars, each named "Car" and inactive: CarToPoint shows the chosen one.
+        game.Car = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject car = game.Car[i] = Go("Car", null, false);
+            car.AddComponent<Rigidbody>();
+            car.AddComponent<BoxCollider>();
+            car.AddComponent<CarState>();
+            car.AddComponent<ResurgenceDate>();
+            car.transform.localScale = new Vector3(2, 1, 4);
+            Go("CameraPoint", car);
+            Go("SidePoint", car);
+        }
 
         game.Cube = Go("Cube");
         game.Cube.AddComponent<BoxCollider>().isTrigger = true;

@@ -14,6 +14,7 @@ public class CarToPoint : MonoBehaviour
 
 	private GameObject LevelStartPoint;
 	private GameObject LevelFinishPoint;
+	private int MyCar;// the car chosen in the showroom
 
     public GameObject panelFailed;
 
@@ -54,6 +55,7 @@ public class CarToPoint : MonoBehaviour
 		{
 			///当前关卡是设置场景前主菜单设置进来的
 			this.ToLevel = PlayerPrefs.GetInt("ToLevel");
+			this.MyCar = PlayerPrefs.GetInt("MyCar");
 
 	 
 			if (!PlayerPrefs.HasKey("PlayedLevel")) {
@@ -64,9 +66,8 @@ public class CarToPoint : MonoBehaviour
 			 
 			else 
 			{
-				// This is a substring test, so once "12," is stored, level 1 or 2 counts as
-				// already present and is not added.
-				if(PlayerPrefs.GetString("PlayedLevel").IndexOf(this.ToLevel.ToString()) < 0)
+				// Matches the whole entry, so "12," does not count level 1 or 2 as present.
+				if(("," + PlayerPrefs.GetString("PlayedLevel")).IndexOf("," + this.ToLevel + ",") < 0)
 				{
 					UnityEngine.Debug.Log("Ustune eklendi: "+PlayerPrefs.GetString("PlayedLevel"));
 					string s = PlayerPrefs.GetString("PlayedLevel");
@@ -79,20 +80,19 @@ public class CarToPoint : MonoBehaviour
 			// every playable level N.
 			LevelStartPoint = GameObject.Find ("LevelPoints/Level_" + ToLevel + "/StartPoint");
 		    ///让当前车型显示
-            Car[0].gameObject.SetActive(true);
+            Car[MyCar].gameObject.SetActive(true);
 			///////将当前的车跟左右箭头的功能关联起来
-            GameObject.Find("ControlUI/Control_Gas").GetComponent<StopCheck>().target = Car[0].transform;
-			// Only Car[0] is ever placed and linked to the controls, whatever car was chosen.
-			GameObject.Find("ControlUI/Control_Brake").GetComponent<StopCheck>().target = Car[0].transform;
+            GameObject.Find("ControlUI/Control_Gas").GetComponent<StopCheck>().target = Car[MyCar].transform;
+			GameObject.Find("ControlUI/Control_Brake").GetComponent<StopCheck>().target = Car[MyCar].transform;
             
 
 			///////////////////////////摄像头跟随汽车///////////////////////////
-			Camera.main.GetComponent<CamSmoothFollow> ().target = Car[0].transform.GetChild (0).transform;
-			Camera.main.GetComponent<CamSmoothFollow_2> ().target = Car[0].transform.GetChild (1).transform;
-			Camera.main.GetComponent<CamSmoothFollow_3> ().target = Car[0].transform.GetChild (0).transform;
+			Camera.main.GetComponent<CamSmoothFollow> ().target = Car[MyCar].transform.GetChild (0).transform;
+			Camera.main.GetComponent<CamSmoothFollow_2> ().target = Car[MyCar].transform.GetChild (1).transform;
+			Camera.main.GetComponent<CamSmoothFollow_3> ().target = Car[MyCar].transform.GetChild (0).transform;
 
-			Car [0].transform.position = LevelStartPoint.transform.position;
-			Car [0].transform.rotation = LevelStartPoint.transform.rotation;
+			Car [MyCar].transform.position = LevelStartPoint.transform.position;
+			Car [MyCar].transform.rotation = LevelStartPoint.transform.rotation;
 
 
 			LevelFinishPoint = GameObject.Find ("LevelPoints/Level_" + ToLevel + "/FinishPoint");
@@ -215,6 +215,7 @@ public class CarToPoint : MonoBehaviour
 
     public void ExitToStart()
     {
+        Time.timeScale = 1;
         Application.LoadLevel(1);
     }
 
@@ -268,10 +269,10 @@ public class CarToPoint : MonoBehaviour
 		flagGameOver = true;
 		// The car is disabled while it is moved and its velocity zeroed, then re-enabled 0.1 s
 		// later so physics starts from rest at the saved point.
-		Car [0].SetActive (false);
-		Car [0].transform.position = ResurgenceDate.Instance.ResurrectionPosition;
-		Car [0].transform.rotation = ResurgenceDate.Instance.ResurrectionRotation;
-		Rigidbody r = Car [0].GetComponent<Rigidbody> ();
+		Car [MyCar].SetActive (false);
+		Car [MyCar].transform.position = ResurgenceDate.Instance.ResurrectionPosition;
+		Car [MyCar].transform.rotation = ResurgenceDate.Instance.ResurrectionRotation;
+		Rigidbody r = Car [MyCar].GetComponent<Rigidbody> ();
 		r.velocity = Vector3.zero;
 		r.angularVelocity = Vector3.zero;
 		   
@@ -283,7 +284,7 @@ public class CarToPoint : MonoBehaviour
     IEnumerator WaitToActiveCar(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
-        Car[0].SetActive(true);
+        Car[MyCar].SetActive(true);
     }
 
 	public void ShowResurgeneButton()

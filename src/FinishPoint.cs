@@ -10,7 +10,11 @@ public class FinishPoint : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
     {
 
-        // This fires on any collider that enters the trigger, not only the car.
+        // Only the car wins, and only once: the script is disabled after the first win.
+        if (!enabled || other.GetComponentInParent<CarState>() == null) {
+            return;
+        }
+        enabled = false;
         PlayerData.Instace.GameWin();
 
         if (PlayerPrefs.HasKey("ToLevel")){

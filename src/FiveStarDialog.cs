@@ -22,7 +22,7 @@ public class FiveStarDialog : MonoBehaviour
         {
             if (Instance == null)
             {
-                Instance = new FiveStarDialog();
+                Instance = FindObjectOfType<FiveStarDialog>(true);
             }
             return Instance;
         }

@@ -15,7 +15,7 @@ public class ShopDialog : MonoBehaviour
         {
             if (_Instance == null)
             {
-                _Instance = new ShopDialog();
+                _Instance = FindObjectOfType<ShopDialog>(true);
             }
             return _Instance;
         }

@@ -19,8 +19,10 @@ public class DrivingTests : HostTest
         Assert.Equal("5,", PlayerPrefs.GetString("PlayedLevel"));
         Assert.True(Find("GAME_SETTINGS").GetComponent<CarToPoint>().resurgeneButton.interactable);
         Switches(null);
-        Start(3);
+        Start(3, ("MyCar", 2));
         Assert.False(Find("GAME_SETTINGS").GetComponent<CarToPoint>().resurgeneButton.interactable);
+        Assert.Same(Find("GAME_SETTINGS").GetComponent<CarToPoint>().Car[2], Find("Car"));
+        Assert.Same(Find("Car").transform, Find("ControlUI/Control_Gas").GetComponent<StopCheck>().target);
     }
 
     [Fact]
@@ -53,6 +55,8 @@ public class DrivingTests : HostTest
         Assert.Equal(3, PlayerPrefs.GetInt("LevelRecord1"));
         Assert.Equal(100, PlayerPrefs.GetInt("MyCoins"));
         Assert.Contains("FinishLevel Level1", Output);
+        Run("move Car 0 400 300", "move Car 0 400 100");
+        Assert.Equal(100, PlayerPrefs.GetInt("MyCoins"));
         Run("click PanelSuccess/Next");
         Assert.Equal(2, PlayerPrefs.GetInt("ToLevel"));
         Assert.Null(Find("PanelSuccess"));

@@ -94,6 +94,9 @@ public class MenuTests : HostTest
         Start(1);
         Run("click GameMenu/Rate", "click FiveStarDialog/Back");
         Assert.Null(Find("FiveStarDialog"));
+        Run("click GameMenu/Rate");
+        FiveStarDialog.instance.BackBtn();
+        Assert.Null(Find("FiveStarDialog"));
         Run("click GameMenu/Rate", "click FiveStarDialog/Star4", "click FiveStarDialog/Submit");
         Assert.Contains("GoToMarket", Output);
     }
@@ -106,6 +109,8 @@ public class MenuTests : HostTest
         Assert.NotNull(Find("ShopDialog"));
         Run("click ShopDialog/_btnHide");
         Assert.Null(Find("ShopDialog"));
+        ShopDialog.instance.Show();
+        Assert.NotNull(Find("ShopDialog"));
     }
 
     [Fact]

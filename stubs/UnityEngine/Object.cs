@@ -1,4 +1,6 @@
 // Stand-in for the Unity engine (not rebuilt): the base of every engine object.
+using System.Linq;
+
 namespace UnityEngine
 {
     public enum HideFlags { None = 0, HideAndDontSave = 61 }
@@ -31,6 +33,10 @@ namespace UnityEngine
             Engine.Wake(copy);
             return copy;
         }
+
+        // The first T in the loaded scenes, on inactive objects too when includeInactive.
+        public static T FindObjectOfType<T>(bool includeInactive) where T : Component =>
+            Engine.Active(includeInactive).Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
 
         public static void DontDestroyOnLoad(Object target)
         {
