@@ -33,10 +33,10 @@ public class CarMananger : MonoBehaviour
     //下一辆车
     public void OnNextButtonClick()
     {
-        // There are no bounds checks here, so the left and right buttons hidden by IsCanActive are
-        // what keep index inside the child range.
+        // There are no bounds checks here, so the left and right buttons hidden by ShowArrowButtons
+        // are what keep index inside the child range.
         index++;
-        CarLoser();
+        HideAllCars();
         transform.GetChild(index).gameObject.SetActive(true);
         IsHaveThisCar();
     }
@@ -45,7 +45,7 @@ public class CarMananger : MonoBehaviour
     public void OnPreButtonClick()
     {
         index--;
-        CarLoser();
+        HideAllCars();
         transform.GetChild(index).gameObject.SetActive(true);
         IsHaveThisCar();
     }
@@ -83,7 +83,7 @@ public class CarMananger : MonoBehaviour
     }
 
     //影藏所有汽车模型
-    private void CarLoser()
+    private void HideAllCars()
     {
         for (int i = 0; i < transform.childCount; i++)
         {
@@ -93,11 +93,11 @@ public class CarMananger : MonoBehaviour
 
             }
         }
-        IsCanActive();
+        ShowArrowButtons();
     }
 
     //判断左右按钮是否活动
-    private void IsCanActive()
+    private void ShowArrowButtons()
     {
         // The bounds are fixed at 0 and 2, so this assumes exactly three cars.
         if (index == 0)

@@ -29,8 +29,8 @@ public class CarToPoint : MonoBehaviour
     // 关卡完成面板
     [Header("Level Finish Panels")]
     public GameObject PanelBack;
-    private bool flagGameWin = true;
-    private bool flagGameOver = true;
+    private bool canWin = true;
+    private bool canLose = true;
     
 
     void Awake()
@@ -104,9 +104,8 @@ public class CarToPoint : MonoBehaviour
 
     void Update()
     {
-        // The pause toggle is ignored once the run has been won or lost; both flags start true and
-        // are cleared by GameWin and GameOver.
-        if(Input.GetKeyUp(KeyCode.Escape) && flagGameWin && flagGameOver)
+        // The pause toggle is ignored once the run has been won or lost.
+        if(Input.GetKeyUp(KeyCode.Escape) && canWin && canLose)
         {
             if(PanelBack.activeSelf == false)
             {
@@ -121,7 +120,7 @@ public class CarToPoint : MonoBehaviour
 		//这个默认为20个
 		carLife.value = TempCrash - PlayerPrefs.GetInt("tempCrash");
 		///////////////////////////////
-		if (PlayerPrefs.GetInt ("tempCrash") == TempCrash && flagGameWin) {
+		if (PlayerPrefs.GetInt ("tempCrash") == TempCrash && canWin) {
 			this.GameOver ();
 		}
 
@@ -141,7 +140,7 @@ public class CarToPoint : MonoBehaviour
 
     public void GameWin()
     {
-        if(!flagGameWin)
+        if(!canWin)
         {
             return;
         }
@@ -155,7 +154,7 @@ public class CarToPoint : MonoBehaviour
 
         // The flag stops a repeated finish trigger from writing the record twice or showing the ad
         // twice.
-        flagGameWin = false;
+        canWin = false;
         int curLevel = GameManager.instance.curLevel;
 
         int curLevelRecord = GameManager.instance.GetLevelRecord(curLevel);
@@ -179,7 +178,7 @@ public class CarToPoint : MonoBehaviour
     }
     public void GameOver()
     {
-        if(!flagGameOver)
+        if(!canLose)
         {
             return;
         }
@@ -189,7 +188,7 @@ public class CarToPoint : MonoBehaviour
         LorroFenAdManager.Instance.ShowInterstitial("end");
 
 
-        flagGameOver = false;
+        canLose = false;
 
         LorroFenAdManager.Instance.FailLevel(LorroFenUmengId.CurLevelId);
     }
@@ -241,7 +240,7 @@ public class CarToPoint : MonoBehaviour
 	        LorroFenAdManager.Instance.PlayLorroFenVideo(1, "gift",
 	            (int succ) =>
 	            {
-	                Resurrction();
+	                Resurrect();
 	            }
 	            );
 	    }
@@ -252,21 +251,21 @@ public class CarToPoint : MonoBehaviour
 	        LorroFenAdManager.Instance.PlayLorroFenVideo(1, "gift",
 	            (int succ) =>
 	            {
-	                Resurrction();
+	                Resurrect();
 	            }
 	            );
 	    }
 
 	}
 
-	private void Resurrction() {
+	private void Resurrect() {
 		Time.timeScale = 1;
 		panelFailed.SetActive(false);
 		// Clearing the crash count keeps Update from ending the run again straight away.
 		PlayerPrefs.SetInt ("tempCrash",0);
 		PlayerPrefs.Save ();
 		// Re-arms GameOver so that a later fall can end the run again.
-		flagGameOver = true;
+		canLose = true;
 		// The car is disabled while it is moved and its velocity zeroed, then re-enabled 0.1 s
 		// later so physics starts from rest at the saved point.
 		Car [MyCar].SetActive (false);

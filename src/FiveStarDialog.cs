@@ -94,7 +94,7 @@ public class FiveStarDialog : MonoBehaviour
         PlayerPrefs.Save();
     }
 
-    private void SetIsPairs()
+    private void SetHaveDiscuss()
     {
         PlayerPrefs.SetInt("HaveDiscuss", 1);
         PlayerPrefs.Save();    
@@ -122,7 +122,7 @@ public class FiveStarDialog : MonoBehaviour
         // Both objects are hidden and HaveDiscuss is saved as 1 whatever the rating was.
         StarsIcon.SetActive(false);
         StarsDialog.SetActive(false);
-        SetIsPairs();
+        SetHaveDiscuss();
     }
 
     public void BackBtn()

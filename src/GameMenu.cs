@@ -13,7 +13,7 @@ public class GameMenu : MonoBehaviour
     /// </summary>
     private const float IntervalTime = 5.0f;
 
-    private float _intertalTime;
+    private float _elapsedTime;
     private bool _canCount;
 
     void Awake()
@@ -41,16 +41,16 @@ public class GameMenu : MonoBehaviour
     {
         // The first press opens the soft exit prompt and starts a 5-second window; a second press
         // inside that window confirms the exit.
-        if (_intertalTime == 0)
+        if (_elapsedTime == 0)
         {
             _canCount = true;
             LorroFenAdManager.Instance.ShowExit(false);
         }
-        else if (_intertalTime < IntervalTime)
+        else if (_elapsedTime < IntervalTime)
         {
             LorroFenAdManager.Instance.ShowExit(true);
             _canCount = false;
-            _intertalTime = 0;
+            _elapsedTime = 0;
         }
     }
 
@@ -58,29 +58,29 @@ public class GameMenu : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            if (_intertalTime == 0)
+            if (_elapsedTime == 0)
             {
                 _canCount = true;
                 LorroFenAdManager.Instance.ShowExit(false);
             }
-            else if (_intertalTime < IntervalTime)
+            else if (_elapsedTime < IntervalTime)
             {
                 LorroFenAdManager.Instance.ShowExit(true);
                 _canCount = false;
-                _intertalTime = 0;
+                _elapsedTime = 0;
             }
         }
 
         // The timer only counts after a first press, and it resets once it passes 5 seconds.
         if (_canCount)
         {
-            _intertalTime += Time.deltaTime;
+            _elapsedTime += Time.deltaTime;
         }
 
-        if (_intertalTime > IntervalTime)
+        if (_elapsedTime > IntervalTime)
         {
             _canCount = false;
-            _intertalTime = 0;
+            _elapsedTime = 0;
         }
     }
 

@@ -51,11 +51,11 @@ public class LevelMenu : MonoBehaviour {
 				if (PlayerPrefs.HasKey("PlayedLevel"))
 				{
 					string PlayedLevel = PlayerPrefs.GetString("PlayedLevel");
-					string[] l;
+					string[] levels;
 					// The trailing comma in "PlayedLevel" leaves a final empty entry, which parses
 					// to 0 and matches no level.
-					l = PlayedLevel.Split(","[0]);
-					foreach(string level in l)
+					levels = PlayedLevel.Split(","[0]);
+					foreach(string level in levels)
 					{
 						int levelNumber = IntParseFast(level.ToString());
 						if(levelNumber == this.CurrentLevelCount)

@@ -50,12 +50,12 @@ public class TestReadData : MonoBehaviour {
         DataTable tb = CsvFileReader.ReadAll(new MemoryStream(bytes), Encoding.UTF8, Separator.Comma);
         for(int i = 0;i < tb.rows.Count;i++)
         {
-            // row is the column index and restarts at 0 for each line: key, then two values.
+            // The column restarts at 0 for each line: key, then two values.
             // Missing cells give the empty default.
-            int row = 0;
-            string key = tb.GetString(i, row++, string.Empty);
-            string val1 = tb.GetString(i, row++, string.Empty);
-            string val2 = tb.GetString(i, row++, string.Empty);
+            int column = 0;
+            string key = tb.GetString(i, column++, string.Empty);
+            string val1 = tb.GetString(i, column++, string.Empty);
+            string val2 = tb.GetString(i, column++, string.Empty);
 
             Debug.Log("key:" + key + ",val1:" + val1 + ",val2:" + val2);
         }

@@ -21,7 +21,7 @@ public class UILevelNode : MonoBehaviour {
     public Text textLevel;
 
 
-    private const string ID_LMS_NEXT_LEVEL = "LevelCount";
+    private const string ID_LEVEL_COUNT = "LevelCount";
 
     /// <summary>
     /// 当前的关卡
@@ -55,7 +55,7 @@ public class UILevelNode : MonoBehaviour {
     void Start() {
         // The highest unlocked level is read from the same "LevelCount" key that CarToPoint and
         // FinishPoint raise on a win; a stored 0 is treated as 1.
-        int levelCount = PlayerPrefs.HasKey(ID_LMS_NEXT_LEVEL) ? PlayerPrefs.GetInt(ID_LMS_NEXT_LEVEL) : 1;
+        int levelCount = PlayerPrefs.HasKey(ID_LEVEL_COUNT) ? PlayerPrefs.GetInt(ID_LEVEL_COUNT) : 1;
 
         if (levelCount == 0) {
             //如果是0  则从1开始
