@@ -54,7 +54,7 @@ public class CarMananger : MonoBehaviour
     {
         // The value 3 in "Car"+index marks a car as owned; any other value, including a missing
         // key, means it is locked.
-        if (PlayerPrefs.GetInt("Car" + index.ToString()) == 3)
+        if (PlayerPrefs.GetInt("Car" + index) == 3)
         {
             IsHaveCar(true);
             LockLose();

@@ -71,7 +71,7 @@ public class CarToPoint : MonoBehaviour
 				{
 					UnityEngine.Debug.Log("Ustune eklendi: "+PlayerPrefs.GetString("PlayedLevel"));
 					string s = PlayerPrefs.GetString("PlayedLevel");
-					PlayerPrefs.SetString("PlayedLevel",s+System.String.Empty+this.ToLevel+",");
+					PlayerPrefs.SetString("PlayedLevel",s+this.ToLevel+",");
 				}
 			
 			}
@@ -80,16 +80,16 @@ public class CarToPoint : MonoBehaviour
 			// every playable level N.
 			LevelStartPoint = GameObject.Find ("LevelPoints/Level_" + ToLevel + "/StartPoint");
 		    ///让当前车型显示
-            Car[MyCar].gameObject.SetActive(true);
+            Car[MyCar].SetActive(true);
 			///////将当前的车跟左右箭头的功能关联起来
             GameObject.Find("ControlUI/Control_Gas").GetComponent<StopCheck>().target = Car[MyCar].transform;
 			GameObject.Find("ControlUI/Control_Brake").GetComponent<StopCheck>().target = Car[MyCar].transform;
             
 
 			///////////////////////////摄像头跟随汽车///////////////////////////
-			Camera.main.GetComponent<CamSmoothFollow> ().target = Car[MyCar].transform.GetChild (0).transform;
-			Camera.main.GetComponent<CamSmoothFollow_2> ().target = Car[MyCar].transform.GetChild (1).transform;
-			Camera.main.GetComponent<CamSmoothFollow_3> ().target = Car[MyCar].transform.GetChild (0).transform;
+			Camera.main.GetComponent<CamSmoothFollow> ().target = Car[MyCar].transform.GetChild (0);
+			Camera.main.GetComponent<CamSmoothFollow_2> ().target = Car[MyCar].transform.GetChild (1);
+			Camera.main.GetComponent<CamSmoothFollow_3> ().target = Car[MyCar].transform.GetChild (0);
 
 			Car [MyCar].transform.position = LevelStartPoint.transform.position;
 			Car [MyCar].transform.rotation = LevelStartPoint.transform.rotation;

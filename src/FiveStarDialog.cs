@@ -88,9 +88,8 @@ public class FiveStarDialog : MonoBehaviour
 
     public void AddCoins()
     {
-        int TheCoins = PlayerPrefs.GetInt("MyCoins");
-        // The += stores the increased local value, so a saved 150 becomes 350.
-        PlayerPrefs.SetInt("MyCoins", TheCoins += 200);
+        // The rating is rewarded with 200 coins.
+        PlayerPrefs.SetInt("MyCoins", PlayerPrefs.GetInt("MyCoins") + 200);
         PlayerPrefs.Save();
     }
 

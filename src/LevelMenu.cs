@@ -29,7 +29,7 @@ public class LevelMenu : MonoBehaviour {
 		for (int i = 0; i < value.Length; i++)
 		{
 			char letter = value[i];
-			result = 10 * result + (letter - 48);
+			result = 10 * result + (letter - '0');
 		}
 		return result;
 	}
@@ -51,13 +51,12 @@ public class LevelMenu : MonoBehaviour {
 				if (PlayerPrefs.HasKey("PlayedLevel"))
 				{
 					string PlayedLevel = PlayerPrefs.GetString("PlayedLevel");
-					string[] levels;
 					// The trailing comma in "PlayedLevel" leaves a final empty entry, which parses
 					// to 0 and matches no level.
-					levels = PlayedLevel.Split(","[0]);
+					string[] levels = PlayedLevel.Split(',');
 					foreach(string level in levels)
 					{
-						int levelNumber = IntParseFast(level.ToString());
+						int levelNumber = IntParseFast(level);
 						if(levelNumber == this.CurrentLevelCount)
 						{
 							// An unlocked level that has been played before gets the "entered"

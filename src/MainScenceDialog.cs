@@ -30,7 +30,7 @@ public class MainScenceDialog : MonoBehaviour {
 
     public void SettingBtn()
     {
-        LangeuageDialog.gameObject.SetActive(true);
+        LangeuageDialog.SetActive(true);
     }
     public void Back()
     {

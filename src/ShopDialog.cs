@@ -5,8 +5,6 @@ public class ShopDialog : MonoBehaviour
 
     private Button _btnHide;
 
-    private GameObject _ShopDialog;
-
     //------------------------单例
     private static ShopDialog _Instance;
     public static ShopDialog instance
@@ -23,12 +21,9 @@ public class ShopDialog : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        _ShopDialog = this.gameObject;
-
-
         // Needs a direct child named _btnHide that has a Button. Otherwise Find or GetComponent
         // fails and Start throws here.
-        _btnHide = _ShopDialog.transform.Find("_btnHide").GetComponent<Button>();
+        _btnHide = transform.Find("_btnHide").GetComponent<Button>();
 
 		_btnHide.onClick.AddListener (() => {
 			OnBtnClick(_btnHide);

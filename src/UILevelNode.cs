@@ -36,8 +36,7 @@ public class UILevelNode : MonoBehaviour {
         _canvasGroup = this.GetComponent<CanvasGroup>();
 
         //添加监听事件
-        Button _btn = GetComponent<Button>();
-        _btn.onClick.AddListener(OnClickPlay);
+        GetComponent<Button>().onClick.AddListener(OnClickPlay);
 
         //当前是第几个横向滚动条
         UIHorizontalScrollItem _scrollItem = GetComponentInParent<UIHorizontalScrollItem>();
